@@ -52,6 +52,12 @@ public class Movement : MonoBehaviour
         }
         else { grounded = false; }
 
+        //zemindeyken bosluga basilirsa ziplamasi
+        if (Input.GetKeyDown(KeyCode.Space) && grounded && !playerJumped)
+        {
+            StartCoroutine(PlayerJump());
+        }
+
         //eger player hic yurumuyorsa 
         if (moveDirection == 0 && !grounded)
         {

@@ -1,0 +1,8 @@
+// A plain stand-in for Unity's scene manager: it keeps the loaded scene's name for the host.
+namespace UnityEngine.SceneManagement;
+
+public static class SceneManager
+{
+    public static string loadedScene;
+    public static void LoadScene(string sceneName) => loadedScene = sceneName;
+}
